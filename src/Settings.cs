@@ -12,7 +12,7 @@ namespace HauntedHouseRide.Manager
         /// <summary>
         /// The path is relative, so it is resolved against the current working directory.
         /// </summary>
-        const string SettingsFile = @".\Data\settings.txt";
+        const string SettingsFile = "./Data/settings.txt";
         static Settings instance;
 
         public float Brightness { get; set; } = 1.0f;
