@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using OpenTK;
 
@@ -70,7 +71,7 @@ namespace HauntedHouseRide.Manager
                     continue;
                 }
                 // A non-numeric value throws here, ending the load with Loaded still false.
-                var param = float.Parse(parameters[1]);
+                var param = float.Parse(parameters[1], CultureInfo.InvariantCulture);
                 Console.WriteLine("Set " + parameters[0] + " to " + param);
                 switch (parameters[0])
                 {

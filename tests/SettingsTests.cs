@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using HauntedHouseRide.Manager;
 using OpenTK;
@@ -8,6 +9,7 @@ using Xunit;
 public class SettingsTests : IDisposable
 {
     readonly string oldDir = Directory.GetCurrentDirectory();
+    readonly CultureInfo oldCulture = CultureInfo.CurrentCulture;
     readonly StringWriter output = new StringWriter();
 
     public SettingsTests()
@@ -17,7 +19,11 @@ public class SettingsTests : IDisposable
         Console.SetOut(output);
     }
 
-    public void Dispose() => Directory.SetCurrentDirectory(oldDir);
+    public void Dispose()
+    {
+        Directory.SetCurrentDirectory(oldDir);
+        CultureInfo.CurrentCulture = oldCulture;
+    }
 
     static void Write(string text) => File.WriteAllText("Data/settings.txt", text);
 
@@ -31,6 +37,11 @@ public class SettingsTests : IDisposable
         Assert.Equal((0.5f, 2f, 3f, 4f, VSyncMode.On), (s.Brightness, s.Contrast, s.Saturation, s.MainLightIntensity, s.VSync));
         Assert.Contains("Set brightness to 0.5", output.ToString());
         Assert.EndsWith("Settings initialized" + Environment.NewLine, output.ToString());
+        // The file's decimal point holds whatever the machine's locale.
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        Write("contrast:1.2");
+        s.ReloadSettingsFile();
+        Assert.Equal(1.2f, s.Contrast);
     }
 
     [Fact]
